@@ -43,21 +43,15 @@ namespace JUSTLicenseClient
         /// </summary>
         public static string GetDevID()
         {
-            string Result = "";
+            string sIdxStr = "Created For Device : ";
 
-            if (Result == "")
-            {
-                string sIdxStr = "Created For Device : ";
+            int idxA = sReport.IndexOf(sIdxStr);
 
-                int idxA = sReport.IndexOf(sIdxStr);
+            int idxZ = sReport.IndexOf("\r", idxA);
 
-                int idxZ = sReport.IndexOf("\r", idxA);
-
-                // For "Created For Device : ABC\r" at index 0, the marker is 21 chars long and
-                // idxZ is 24, so Substring(21, 3) gives "ABC".
-                Result = sReport.Substring(idxA + sIdxStr.Length, idxZ - idxA - sIdxStr.Length);
-            }
-            return Result;
+            // For "Created For Device : ABC\r" at index 0, the marker is 21 chars long and
+            // idxZ is 24, so Substring(21, 3) gives "ABC".
+            return sReport.Substring(idxA + sIdxStr.Length, idxZ - idxA - sIdxStr.Length);
         }
 
         /// <summary>
