@@ -14,13 +14,13 @@ namespace JUSTLicenseClient
         static string sReport;
 
         /// <summary>
-        /// An empty path2 means the wizard executable. Returns the first install folder holding the
+        /// An empty relativePath means the wizard executable. Returns the path in the first install folder holding the
         /// file, or an empty string if none does.
         /// </summary>
-        public static string PathProficyLicense(String path2)
+        public static string PathProficyLicense(String relativePath)
         {
-            if (path2 == "")
-                path2 = "ProficyLicenseViewer\\ProficyLicenseWizard.exe";
+            if (relativePath == "")
+                relativePath = "ProficyLicenseViewer\\ProficyLicenseWizard.exe";
 
             // Tried in this order, so the x86 Proficy Common Licensing folder wins when several
             // exist.
@@ -31,8 +31,8 @@ namespace JUSTLicenseClient
                                };
             foreach (string p in paths)
             {
-                if (File.Exists(p + path2))
-                    return p + path2;
+                if (File.Exists(p + relativePath))
+                    return p + relativePath;
             }
             return "";
 
