@@ -90,12 +90,12 @@ namespace JUSTLicenseClient
                     return "Нет ответа от службы лицензирования";
                 }
 
-                string res1 = proc.StandardOutput.ReadToEnd();
-                string res2 = proc.StandardError.ReadToEnd();
+                string output = proc.StandardOutput.ReadToEnd();
+                string error = proc.StandardError.ReadToEnd();
                 proc.Close();
                 // Standard output and error are joined by a colon, so callers get both texts in
                 // one string.
-                return res1 + ":" + res2;
+                return output + ":" + error;
             }
             catch (Exception e)
             {
@@ -143,18 +143,18 @@ namespace JUSTLicenseClient
                     return "Нет ответа от службы лицензирования";
                 }
 
-                string res1 = proc.StandardOutput.ReadToEnd();
-                string res2 = proc.StandardError.ReadToEnd();
+                string output = proc.StandardOutput.ReadToEnd();
+                string error = proc.StandardError.ReadToEnd();
                 proc.Close();
 
-                if (res1.IndexOf("success") > 0)
+                if (output.IndexOf("success") > 0)
                 {
                     // The text is kept in sReport for GetDevID.
                     sReport = File.ReadAllText("JUSTClientLicReport.txt");
                     return sReport;
                 }
 
-                return res1 + ":" + res2;
+                return output + ":" + error;
 
             }
             catch (Exception e)
